@@ -51,7 +51,7 @@ namespace DalmeRex
             return Rom;
         }
 
-        static int Offset(byte[] Rom, int At)
+        static int ReadOffset(byte[] Rom, int At)
         {
             return Rom[At] | Rom[At + 1] << 8 | Rom[At + 2] << 16;
         }
@@ -62,8 +62,8 @@ namespace DalmeRex
             for (int Entry = Table + 520; Entry < Table + Boxes * 8; Entry += 8)
             {
                 Assert.Equal(new byte[] { 0x08, 0x01, 0x00, 0x00, 0x00 }, Rom.Skip(Entry + 3).Take(5));
-                Assert.True(Offset(Rom, Entry) >= Table + Boxes * 8);
-                Assert.Equal(new byte[] { 0x66, 0x7E, 0x41, 0x08, 0x00, 0x00, 0x00, 0x00 }, Rom.Skip(Offset(Rom, Entry)).Take(8));
+                Assert.True(ReadOffset(Rom, Entry) >= Table + Boxes * 8);
+                Assert.Equal(new byte[] { 0x66, 0x7E, 0x41, 0x08, 0x00, 0x00, 0x00, 0x00 }, Rom.Skip(ReadOffset(Rom, Entry)).Take(8));
             }
         }
 
@@ -79,17 +79,17 @@ namespace DalmeRex
         public void RepointMovesTableToFoundFreeSpaceAndAddsBoxes()
         {
             byte[] Rom = Repoint(null, "67");
-            Assert.Equal(0x2010, Offset(Rom, 0x100));
+            Assert.Equal(0x2010, ReadOffset(Rom, 0x100));
             Assert.All(Rom.Skip(0x1000).Take(520), b => Assert.Equal(0xFF, b));
             AssertTable(Rom, 0x2010, 67);
-            Assert.NotEqual(Offset(Rom, 0x2010 + 520), Offset(Rom, 0x2010 + 528));
+            Assert.NotEqual(ReadOffset(Rom, 0x2010 + 520), ReadOffset(Rom, 0x2010 + 528));
         }
 
         [Fact]
         public void RepointMovesTableToTypedOffset()
         {
             byte[] Rom = Repoint("08003400", "66");
-            Assert.Equal(0x3400, Offset(Rom, 0x100));
+            Assert.Equal(0x3400, ReadOffset(Rom, 0x100));
             AssertTable(Rom, 0x3400, 66);
         }
 
