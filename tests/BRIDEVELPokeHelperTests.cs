@@ -16,10 +16,11 @@ namespace DalmeRex
         [Fact]
         public void FreeSpaceFindsFirstLongEnoughRun()
         {
-            var OFD = Form2Tests.WriteRom(new byte[] { 0x11, 0xFF, 0xFF, 0x11, 0xFF, 0xFF, 0xFF, 0xFF, 0x11 });
+            byte[] Rom = { 0x11, 0xFF, 0xFF, 0x11, 0xFF, 0xFF, 0xFF, 0xFF, 0x11, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF, 0xFF };
+            var OFD = Form2Tests.WriteRom(Rom);
             Assert.Equal(4, PokeHelper.FreeSpace(3, OFD));
-            Assert.Equal(5, PokeHelper.FreeSpace("5", 3, OFD));
-            Assert.Equal(-1, PokeHelper.FreeSpace(5, OFD));
+            Assert.Equal(0x10, PokeHelper.FreeSpace("10", 2, OFD));
+            Assert.Equal(-1, PokeHelper.FreeSpace(10, OFD));
         }
     }
 }
