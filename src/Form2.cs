@@ -90,6 +90,7 @@ namespace DalmeRex
                 BoxTable[i] = BR.ReadByte();
             }
             BR.Close();
+            byte[] Rom = File.ReadAllBytes(ofd.FileName); //kept to put back if no free space is found
             // Old table bytes are overwritten with 0xFF, so they are copied into BoxTable first;
             // the read must finish before this write.
             BinaryWriter BW = new BinaryWriter(File.OpenWrite(ofd.FileName)); //remove old table
@@ -116,6 +117,7 @@ namespace DalmeRex
                 BW.Close();
                 // Asks for the requested box count times 8 bytes plus 20 extra bytes.
                 FreeSpace = PokeHelper.FreeSpace(Convert.ToInt32(txtTotalBoxes.Text) * 8 + 20, ofd); //find new freespace for table
+                if (FreeSpace == -1) { RestoreRom(Rom); return; }
                 // Rounds up to a 16-byte boundary, e.g. 0x71A3 becomes 0x71B0.
                 while (FreeSpace % 16 != 0) { FreeSpace++; }
                 BW = new BinaryWriter(File.OpenWrite(ofd.FileName)); //prep BW for continued writing
@@ -138,6 +140,7 @@ namespace DalmeRex
                     // table left off.
                     int BytesRequired = Convert.ToInt32(txtTotalBoxes.Text) * 8 - i + 1;
                     int FreeSpace2 = PokeHelper.FreeSpace((OldPos + BytesRequired).ToString("X"), 10, ofd);
+                    if (FreeSpace2 == -1) { RestoreRom(Rom); return; }
                     BW = new BinaryWriter(File.OpenWrite(ofd.FileName));
                     byte[] Pointer = new byte[8] { 0x66, 0x7E, 0x41, 0x08, 0x00, 0x00, 0x00, 0x00 };
                     BW.BaseStream.Position = FreeSpace2;
@@ -164,6 +167,13 @@ namespace DalmeRex
             }
             BW.Close();
             this.Close(); 
+        }
+
+        // Writes the file back as it was before Repoint was pressed and tells why it stopped.
+        private void RestoreRom(byte[] Rom)
+        {
+            File.WriteAllBytes(ofd.FileName, Rom);
+            lblMessage.Text = "Not enough free space for the table.";
         }
     }
 }

@@ -39,14 +39,14 @@ namespace DalmeRex
             typeof(Form2).GetMethod(Name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { Sender, E });
         }
 
-        static byte[] Repoint(string Offset, string Boxes)
+        static byte[] Repoint(byte[] Rom, string Offset, string Boxes)
         {
-            OpenFileDialog OFD = WriteRom(NewRom());
+            OpenFileDialog OFD = WriteRom(Rom);
             Form2 Form = new Form2(OFD, 0x100, 65);
             if (Offset != null) { Get<TextBox>(Form, "txtTableOffset").Text = Offset; }
             Get<TextBox>(Form, "txtTotalBoxes").Text = Boxes;
             Call(Form, "btnRepoint_Click", null, EventArgs.Empty);
-            byte[] Rom = File.ReadAllBytes(OFD.FileName);
+            Rom = File.ReadAllBytes(OFD.FileName);
             Assert.Equal(0x08, Rom[0x103]);
             return Rom;
         }
@@ -78,17 +78,24 @@ namespace DalmeRex
         [Fact]
         public void RepointMovesTableToFoundFreeSpaceAndAddsBoxes()
         {
-            byte[] Rom = Repoint(null, "67");
+            byte[] Rom = Repoint(NewRom(), null, "67");
             Assert.Equal(0x2010, ReadOffset(Rom, 0x100));
             Assert.All(Rom.Skip(0x1000).Take(520), b => Assert.Equal(0xFF, b));
             AssertTable(Rom, 0x2010, 67);
             Assert.NotEqual(ReadOffset(Rom, 0x2010 + 520), ReadOffset(Rom, 0x2010 + 528));
+            // Without room for the table, or for the second new box's data after it, the file stays as it was.
+            foreach (int FreeEnd in new[] { 0x2003, 0x2238 })
+            {
+                Rom = NewRom();
+                for (int i = FreeEnd; i < 0x3800; i++) { Rom[i] = 0x11; }
+                Assert.Equal(Rom, Repoint(Rom, null, "67"));
+            }
         }
 
         [Fact]
         public void RepointMovesTableToTypedOffset()
         {
-            byte[] Rom = Repoint("08003400", "66");
+            byte[] Rom = Repoint(NewRom(), "08003400", "66");
             Assert.Equal(0x3400, ReadOffset(Rom, 0x100));
             AssertTable(Rom, 0x3400, 66);
         }
