@@ -43,7 +43,7 @@ namespace DalmeRex
             this.txtTotalBoxes.Name = "txtTotalBoxes";
             this.txtTotalBoxes.Size = new System.Drawing.Size(38, 20);
             this.txtTotalBoxes.TabIndex = 0;
-            this.txtTotalBoxes.Enter += new System.EventHandler(this.txtTotalBoxes_MouseEnter);
+            this.txtTotalBoxes.Enter += new System.EventHandler(this.txtTotalBoxes_Enter);
             this.txtTotalBoxes.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.NumOnly_KeyPress);
             this.txtTotalBoxes.Leave += new System.EventHandler(this.txtTotalBoxes_Leave);
             // 

@@ -52,7 +52,7 @@ namespace DalmeRex
             }
         }
 
-        private void txtTotalBoxes_MouseEnter(object sender, EventArgs e)
+        private void txtTotalBoxes_Enter(object sender, EventArgs e)
         {
             lblMessage.Text = "Enter the desired amount of boxes.";
         }
